@@ -15,10 +15,9 @@ namespace Welvivio.AutoCAD.DatabaseServices
         {
         }
         /// <summary>
-        /// Hides the base GetImpObj and casts the same unmanaged pointer to the native type, with
-        /// no type check.
+        /// Casts the unmanaged pointer to the native type, with no type check.
         /// </summary>
-        internal unsafe new CDbObject* GetImpObj()
+        internal unsafe CDbObject* GetImpObj()
         {
             return (CDbObject*)this.UnmanagedObject.ToPointer();
         }
@@ -57,7 +56,7 @@ namespace Welvivio.AutoCAD.DatabaseServices
                 : base(unmanagedPointer, bAutoDelete)
         {
         }
-        internal unsafe new CDbEntity* GetImpObj()
+        internal unsafe CDbEntity* GetImpObj()
         {
             return (CDbEntity*)this.UnmanagedObject.ToPointer();
         }
