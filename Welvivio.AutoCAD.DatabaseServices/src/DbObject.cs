@@ -113,7 +113,7 @@ namespace Welvivio.AutoCAD.DatabaseServices
         {
             get
             {
-                return NativeMethods.LayerKeyDefinitionGetLineWeight((CLayerKeyDefinition*)this.UnmanagedObject.ToPointer());
+                return NativeMethods.LayerKeyDefinitionGetLineWeight(this.GetImpObj());
             }
         }
         internal unsafe new CLayerKeyDefinition* GetImpObj()
@@ -138,31 +138,27 @@ namespace Welvivio.AutoCAD.DatabaseServices
         }
         public unsafe bool AddLayerKey(LayerKeyDefinition layerKeyDef)
         {
-            bool flag;
             // The native pointer is passed as is, so layerKeyDef must not be disposed or deleted
             // before this call returns.
-            flag = NativeMethods.LayerStandardAddLayerKey(this.GetImpObj(), (CLayerKeyDefinition*)layerKeyDef.UnmanagedObject.ToPointer());
-            if (flag)
+            bool added = NativeMethods.LayerStandardAddLayerKey(this.GetImpObj(), layerKeyDef.GetImpObj());
+            if (added)
             {
                 // On success the layer standard keeps the native definition, so the wrapper must
                 // no longer delete it. On failure the caller still owns it.
                 layerKeyDef.AutoDelete = false;
             }
-            return flag;
+            return added;
         }
         public unsafe bool InsertLayerKeyAt(int index, LayerKeyDefinition layerKeyDef)
         {
-            bool flag;
-            CLayerKeyDefinition* layerKeyDefPtr;
-            layerKeyDefPtr = ((CLayerKeyDefinition*)layerKeyDef.UnmanagedObject.ToPointer());
-            flag = NativeMethods.LayerStandardInsertLayerKeyAt(this.GetImpObj(), index, layerKeyDefPtr);
-            if (flag)
+            bool inserted = NativeMethods.LayerStandardInsertLayerKeyAt(this.GetImpObj(), index, layerKeyDef.GetImpObj());
+            if (inserted)
             {
                 // Same ownership handover as AddLayerKey: only a successful insert clears
                 // AutoDelete.
                 layerKeyDef.AutoDelete = false;
             }
-            return flag;
+            return inserted;
         }
         public unsafe LayerKeyDefinition GetLayerKeyAt(int index)
         {
@@ -179,7 +175,7 @@ namespace Welvivio.AutoCAD.DatabaseServices
             }
             // The standard still owns the returned definition, so the wrapper is created with
             // autoDelete false and disposing it must not free the native object.
-            return new LayerKeyDefinition((IntPtr)(void*)layerKeyDefPtr, false);
+            return new LayerKeyDefinition((IntPtr)layerKeyDefPtr, false);
         }
         public unsafe void DeleteLayerKeyAt(int index)
         {
